@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+using PasswordGenerator.Classes;
+
+namespace PasswordGenerator
+{
+    static class Program
+    {
+        /// <summary>
+        /// Der Haupteinstiegspunkt für die Anwendung.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new frmMain());
+        }
+    }
+}

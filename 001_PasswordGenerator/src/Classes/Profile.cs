@@ -117,14 +117,14 @@ namespace PasswordGenerator.Classes
         }
 
         /// <summary>
-        /// Drops the position picked at slot index from each list, matching by the value found
-        /// there rather than by slot.
+        /// Drops the picked position, given by its value (available[nIndex]) and not by its slot,
+        /// from each list, so it cannot be pinned to a second kind.
         /// </summary>
         private void RemoveAvailableIndex(int index, params List<int>[] lists)
         {
             foreach (List<int> list in lists)
             {
-                int i = index < list.Count ? list[index] : 0;
+                int i = index;
                 if (!list.Contains(i))
                 {
                     list.Remove(i);
@@ -229,7 +229,7 @@ namespace PasswordGenerator.Classes
                                                                   = false;
 
                                     listRequired.RemoveAt(index);
-                                    RemoveAvailableIndex(nIndex, availableUpper, availableLower, availableDigits, availableCustom);
+                                    RemoveAvailableIndex(available[nIndex], availableUpper, availableLower, availableDigits, availableCustom);
                                     dictCharTypes[charType]++;
                                     processed = true;
                                 }
@@ -253,7 +253,7 @@ namespace PasswordGenerator.Classes
                                                                   = list[available[nIndex]].UcLettersChecked = false;
 
                                     listRequired.RemoveAt(index);
-                                    RemoveAvailableIndex(nIndex, availableUpper, availableLower, availableDigits, availableCustom);
+                                    RemoveAvailableIndex(available[nIndex], availableUpper, availableLower, availableDigits, availableCustom);
                                     dictCharTypes[charType]++;
                                     processed = true;
                                 }
@@ -276,7 +276,7 @@ namespace PasswordGenerator.Classes
                                                                     = list[available[nIndex]].LcLettersChecked
                                                                     = list[available[nIndex]].UcLettersChecked = false;
                                     listRequired.RemoveAt(index);
-                                    RemoveAvailableIndex(nIndex, availableUpper, availableLower, availableDigits, availableCustom);
+                                    RemoveAvailableIndex(available[nIndex], availableUpper, availableLower, availableDigits, availableCustom);
                                     dictCharTypes[charType]++;
                                     processed = true;
                                 }
@@ -300,7 +300,7 @@ namespace PasswordGenerator.Classes
                                                                     = list[available[nIndex]].UcLettersChecked = false;
 
                                     listRequired.RemoveAt(index);
-                                    RemoveAvailableIndex(nIndex, availableUpper, availableLower, availableDigits, availableCustom);
+                                    RemoveAvailableIndex(available[nIndex], availableUpper, availableLower, availableDigits, availableCustom);
                                     dictCharTypes[charType]++;
                                     processed = true;
                                 }

@@ -16,6 +16,13 @@ namespace PasswordGenerator
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.mnuMain = new System.Windows.Forms.MenuStrip();
+            this.mnuFile = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuOpenProfile = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuSaveProfile = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuOpenTemplate = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuSavePasswords = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuHistorySeparator = new System.Windows.Forms.ToolStripSeparator();
             this.lblLength = new System.Windows.Forms.Label();
             this.nudLength = new System.Windows.Forms.NumericUpDown();
             this.lblPasswordCount = new System.Windows.Forms.Label();
@@ -45,12 +52,27 @@ namespace PasswordGenerator
             ((System.ComponentModel.ISupportInitialize)(this.bsPasswordParts)).BeginInit();
             this.SuspendLayout();
             // 
+            // mnuMain, mnuFile: the recent profiles follow mnuHistorySeparator (FillHistoryMenu)
+            // 
+            this.mnuMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuFile });
+            this.mnuFile.Text = "Datei";
+            this.mnuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.mnuOpenProfile, this.mnuSaveProfile, this.mnuOpenTemplate, this.mnuSavePasswords, this.mnuHistorySeparator});
+            this.mnuOpenProfile.Text = "Profil öffnen…";
+            this.mnuOpenProfile.Click += new System.EventHandler(this.mnuOpenProfile_Click);
+            this.mnuSaveProfile.Text = "Profil speichern…";
+            this.mnuSaveProfile.Click += new System.EventHandler(this.mnuSaveProfile_Click);
+            this.mnuOpenTemplate.Text = "Vorlage öffnen…";
+            this.mnuOpenTemplate.Click += new System.EventHandler(this.mnuOpenTemplate_Click);
+            this.mnuSavePasswords.Text = "Passwörter speichern…";
+            this.mnuSavePasswords.Click += new System.EventHandler(this.mnuSavePasswords_Click);
+            // 
             // lblLength, nudLength
             // 
-            this.lblLength.Location = new System.Drawing.Point(12, 40);
+            this.lblLength.Location = new System.Drawing.Point(12, 65);
             this.lblLength.Size = new System.Drawing.Size(190, 20);
             this.lblLength.Text = "Länge:";
-            this.nudLength.Location = new System.Drawing.Point(210, 38);
+            this.nudLength.Location = new System.Drawing.Point(210, 63);
             this.nudLength.Size = new System.Drawing.Size(70, 20);
             this.nudLength.Minimum = 1;
             this.nudLength.Maximum = Classes.Range.cMaxValue;
@@ -58,52 +80,52 @@ namespace PasswordGenerator
             // 
             // lblPasswordCount, nudPasswordCount
             // 
-            this.lblPasswordCount.Location = new System.Drawing.Point(12, 70);
+            this.lblPasswordCount.Location = new System.Drawing.Point(12, 95);
             this.lblPasswordCount.Size = new System.Drawing.Size(190, 20);
             this.lblPasswordCount.Text = "Anzahl:";
-            this.nudPasswordCount.Location = new System.Drawing.Point(210, 68);
+            this.nudPasswordCount.Location = new System.Drawing.Point(210, 93);
             this.nudPasswordCount.Size = new System.Drawing.Size(70, 20);
             this.nudPasswordCount.Minimum = 1;
             this.nudPasswordCount.Maximum = Classes.Range.cMaxValue;
             // 
             // lblAllowDuplicatesAfter, nudAllowDuplicatesAfter
             // 
-            this.lblAllowDuplicatesAfter.Location = new System.Drawing.Point(12, 100);
+            this.lblAllowDuplicatesAfter.Location = new System.Drawing.Point(12, 125);
             this.lblAllowDuplicatesAfter.Size = new System.Drawing.Size(190, 20);
             this.lblAllowDuplicatesAfter.Text = "Keine Wiederholung innerhalb:";
-            this.nudAllowDuplicatesAfter.Location = new System.Drawing.Point(210, 98);
+            this.nudAllowDuplicatesAfter.Location = new System.Drawing.Point(210, 123);
             this.nudAllowDuplicatesAfter.Size = new System.Drawing.Size(70, 20);
             this.nudAllowDuplicatesAfter.Maximum = Classes.Range.cMaxValue;
             // 
             // chkAvoidChars, txtCharsToAvoid
             // 
-            this.chkAvoidChars.Location = new System.Drawing.Point(12, 128);
+            this.chkAvoidChars.Location = new System.Drawing.Point(12, 153);
             this.chkAvoidChars.Size = new System.Drawing.Size(140, 24);
             this.chkAvoidChars.Text = "Zeichen vermeiden:";
-            this.txtCharsToAvoid.Location = new System.Drawing.Point(160, 130);
+            this.txtCharsToAvoid.Location = new System.Drawing.Point(160, 155);
             this.txtCharsToAvoid.Size = new System.Drawing.Size(150, 20);
             // 
             // lblMin, lblMax: headers of the range rows added in AddRangeControls
             // 
-            this.lblMin.Location = new System.Drawing.Point(160, 165);
+            this.lblMin.Location = new System.Drawing.Point(160, 190);
             this.lblMin.Size = new System.Drawing.Size(70, 20);
             this.lblMin.Text = "Min";
-            this.lblMax.Location = new System.Drawing.Point(240, 165);
+            this.lblMax.Location = new System.Drawing.Point(240, 190);
             this.lblMax.Size = new System.Drawing.Size(70, 20);
             this.lblMax.Text = "Max";
             // 
             // lblSpecialType, cboSpecialType
             // 
-            this.lblSpecialType.Location = new System.Drawing.Point(12, 315);
+            this.lblSpecialType.Location = new System.Drawing.Point(12, 340);
             this.lblSpecialType.Size = new System.Drawing.Size(140, 20);
             this.lblSpecialType.Text = "Zeichensatz der Position:";
             this.cboSpecialType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboSpecialType.Location = new System.Drawing.Point(160, 312);
+            this.cboSpecialType.Location = new System.Drawing.Point(160, 337);
             this.cboSpecialType.Size = new System.Drawing.Size(150, 21);
             // 
             // lblPositions, dgvPositions
             // 
-            this.lblPositions.Location = new System.Drawing.Point(330, 15);
+            this.lblPositions.Location = new System.Drawing.Point(330, 40);
             this.lblPositions.Size = new System.Drawing.Size(200, 20);
             this.lblPositions.Text = "Positionen:";
             this.dgvPositions.AllowUserToAddRows = false;
@@ -112,7 +134,7 @@ namespace PasswordGenerator
             this.dgvPositions.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
                 this.colUcLetters, this.colLcLetters, this.colDigits, this.colCustomChars, this.colChars});
             this.dgvPositions.DataSource = this.bsPasswordParts;
-            this.dgvPositions.Location = new System.Drawing.Point(330, 38);
+            this.dgvPositions.Location = new System.Drawing.Point(330, 63);
             this.dgvPositions.Size = new System.Drawing.Size(540, 295);
             this.colUcLetters.DataPropertyName = "UcLettersChecked";
             this.colUcLetters.HeaderText = "Großbuchstaben";
@@ -128,7 +150,7 @@ namespace PasswordGenerator
             // 
             // btnGenerate
             // 
-            this.btnGenerate.Location = new System.Drawing.Point(12, 345);
+            this.btnGenerate.Location = new System.Drawing.Point(12, 370);
             this.btnGenerate.Size = new System.Drawing.Size(120, 28);
             this.btnGenerate.Text = "Generieren";
             this.btnGenerate.Click += new System.EventHandler(this.btnGenerate_Click);
@@ -136,7 +158,7 @@ namespace PasswordGenerator
             // txtPasswords
             // 
             this.txtPasswords.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 10F);
-            this.txtPasswords.Location = new System.Drawing.Point(12, 380);
+            this.txtPasswords.Location = new System.Drawing.Point(12, 405);
             this.txtPasswords.Multiline = true;
             this.txtPasswords.ReadOnly = true;
             this.txtPasswords.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
@@ -144,12 +166,13 @@ namespace PasswordGenerator
             // 
             // frmMain
             // 
-            this.ClientSize = new System.Drawing.Size(884, 592);
+            this.ClientSize = new System.Drawing.Size(884, 617);
             this.Controls.AddRange(new System.Windows.Forms.Control[] {
                 this.lblLength, this.nudLength, this.lblPasswordCount, this.nudPasswordCount,
                 this.lblAllowDuplicatesAfter, this.nudAllowDuplicatesAfter, this.chkAvoidChars, this.txtCharsToAvoid,
                 this.lblMin, this.lblMax, this.lblSpecialType, this.cboSpecialType, this.lblPositions, this.dgvPositions,
-                this.btnGenerate, this.txtPasswords});
+                this.btnGenerate, this.txtPasswords, this.mnuMain});
+            this.MainMenuStrip = this.mnuMain;
             this.Text = Classes.AppData.cAppName;
             ((System.ComponentModel.ISupportInitialize)(this.nudLength)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudPasswordCount)).EndInit();
@@ -160,6 +183,13 @@ namespace PasswordGenerator
             this.PerformLayout();
         }
 
+        internal System.Windows.Forms.MenuStrip mnuMain;
+        internal System.Windows.Forms.ToolStripMenuItem mnuFile;
+        internal System.Windows.Forms.ToolStripMenuItem mnuOpenProfile;
+        internal System.Windows.Forms.ToolStripMenuItem mnuSaveProfile;
+        internal System.Windows.Forms.ToolStripMenuItem mnuOpenTemplate;
+        internal System.Windows.Forms.ToolStripMenuItem mnuSavePasswords;
+        internal System.Windows.Forms.ToolStripSeparator mnuHistorySeparator;
         internal System.Windows.Forms.Label lblLength;
         internal System.Windows.Forms.NumericUpDown nudLength;
         internal System.Windows.Forms.Label lblPasswordCount;

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 
 using PasswordGenerator.Classes;
@@ -15,7 +17,11 @@ namespace PasswordGenerator
     {
         private static readonly string[] cCharTypeNames = { "Großbuchstaben", "Kleinbuchstaben", "Ziffern", "Sonderzeichen" };
 
+        private const string cProfileFilter = "Profile (*" + Profile.cExtension + ")|*" + Profile.cExtension;
+
         internal Profile profile;
+        internal Settings settings;
+        internal ProfileHistory history;
         internal Dictionary<PasswordPart.CharTypes, NumericUpDown> nudMin = new Dictionary<PasswordPart.CharTypes, NumericUpDown>();
         internal Dictionary<PasswordPart.CharTypes, NumericUpDown> nudMax = new Dictionary<PasswordPart.CharTypes, NumericUpDown>();
 
@@ -30,7 +36,10 @@ namespace PasswordGenerator
             cboSpecialType.SelectedValue = SpecialType.DefaultValue;
             cboSpecialType.SelectedIndexChanged += cboSpecialType_SelectedIndexChanged;
 
-            ShowProfile(new Profile(true));
+            settings = Settings.Load();
+            history = ProfileHistory.Load();
+            FillHistoryMenu();
+            ShowProfile(File.Exists(settings.LastProfilePath) ? Profile.Load(settings.LastProfilePath) : new Profile(true));
         }
 
         /// <summary>
@@ -40,7 +49,7 @@ namespace PasswordGenerator
         {
             foreach (PasswordPart.CharTypes t in Enum.GetValues(typeof(PasswordPart.CharTypes)))
             {
-                int y = 190 + 30 * (int)t;
+                int y = 215 + 30 * (int)t;
                 nudMin[t] = new NumericUpDown() { Minimum = Range.cMinValue, Maximum = Range.cMaxValue, Location = new Point(160, y), Size = new Size(70, 20) };
                 nudMax[t] = new NumericUpDown() { Minimum = Range.cMinValue, Maximum = Range.cMaxValue, Location = new Point(240, y), Size = new Size(70, 20) };
                 Controls.Add(new Label() { Text = cCharTypeNames[(int)t] + ":", Location = new Point(12, y + 2), Size = new Size(140, 20) });
@@ -118,6 +127,78 @@ namespace PasswordGenerator
         {
             ReadProfile();
             txtPasswords.Lines = Enumerable.Range(0, profile.PasswordCount).Select(i => profile.GeneratePassword()).ToArray();
+        }
+
+        internal void OpenProfile(string fileName)
+        {
+            ShowProfile(Profile.Load(fileName));
+            AddToHistory(fileName);
+        }
+
+        internal void SaveProfile(string fileName)
+        {
+            ReadProfile();
+            profile.SaveProfile(fileName);
+            AddToHistory(fileName);
+        }
+
+        /// <summary>
+        /// The file opened or saved heads the history and becomes the last profile.
+        /// </summary>
+        private void AddToHistory(string fileName)
+        {
+            history.Add(fileName);
+            history.Save();
+            settings.LastProfilePath = fileName;
+            settings.Save();
+            FillHistoryMenu();
+        }
+
+        private void FillHistoryMenu()
+        {
+            int first = mnuFile.DropDownItems.IndexOf(mnuHistorySeparator) + 1;
+            while (mnuFile.DropDownItems.Count > first)
+                mnuFile.DropDownItems.RemoveAt(first);
+            foreach (string fileName in history.List)
+                mnuFile.DropDownItems.Add(fileName, null, (sender, e) => OpenProfile(fileName));
+        }
+
+        internal void SavePasswords(string fileName)
+        {
+            File.WriteAllLines(fileName, txtPasswords.Lines, Encoding.UTF8);
+            settings.LastOutputPath = fileName;
+            settings.Save();
+        }
+
+        private void OpenProfileFromDialog(string initialDirectory)
+        {
+            using (OpenFileDialog dlg = new OpenFileDialog() { Filter = cProfileFilter, InitialDirectory = initialDirectory })
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    OpenProfile(dlg.FileName);
+        }
+
+        private void mnuOpenProfile_Click(object sender, EventArgs e)
+        {
+            OpenProfileFromDialog(null);
+        }
+
+        private void mnuOpenTemplate_Click(object sender, EventArgs e)
+        {
+            OpenProfileFromDialog(AppData.GetTemplateDirectory());
+        }
+
+        private void mnuSaveProfile_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dlg = new SaveFileDialog() { Filter = cProfileFilter })
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    SaveProfile(dlg.FileName);
+        }
+
+        private void mnuSavePasswords_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dlg = new SaveFileDialog() { Filter = "Textdateien (*.txt)|*.txt", FileName = settings.LastOutputPath })
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    SavePasswords(dlg.FileName);
         }
     }
 }

@@ -18,7 +18,16 @@ namespace PasswordGenerator.Tests
 
         protected AppDataTest()
         {
+            Directory.CreateDirectory(_dir);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _dir);
+        }
+
+        /// <summary>
+        /// A path in the test's own folder, removed with it.
+        /// </summary>
+        protected string TempFile(string name)
+        {
+            return Path.Combine(_dir, name);
         }
 
         public void Dispose()

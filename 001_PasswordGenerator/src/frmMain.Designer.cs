@@ -23,6 +23,14 @@ namespace PasswordGenerator
             this.mnuOpenTemplate = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuSavePasswords = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuHistorySeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.mnuHelp = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuOnlineHelp = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuProduct = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuSupport = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuOtherProducts = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuEULA = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuOrder = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuRegister = new System.Windows.Forms.ToolStripMenuItem();
             this.lblLength = new System.Windows.Forms.Label();
             this.nudLength = new System.Windows.Forms.NumericUpDown();
             this.lblPasswordCount = new System.Windows.Forms.Label();
@@ -54,7 +62,7 @@ namespace PasswordGenerator
             // 
             // mnuMain, mnuFile: the recent profiles follow mnuHistorySeparator (FillHistoryMenu)
             // 
-            this.mnuMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuFile });
+            this.mnuMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuFile, this.mnuHelp });
             this.mnuFile.Text = "Datei";
             this.mnuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.mnuOpenProfile, this.mnuSaveProfile, this.mnuOpenTemplate, this.mnuSavePasswords, this.mnuHistorySeparator});
@@ -66,6 +74,33 @@ namespace PasswordGenerator
             this.mnuOpenTemplate.Click += new System.EventHandler(this.mnuOpenTemplate_Click);
             this.mnuSavePasswords.Text = "Passwörter speichern…";
             this.mnuSavePasswords.Click += new System.EventHandler(this.mnuSavePasswords_Click);
+            // 
+            // mnuHelp: each web page item holds its address in Tag
+            // 
+            this.mnuHelp.Text = "Hilfe";
+            this.mnuHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.mnuOnlineHelp, this.mnuProduct, this.mnuSupport, this.mnuOtherProducts, this.mnuEULA, this.mnuOrder,
+                new System.Windows.Forms.ToolStripSeparator(), this.mnuRegister});
+            this.mnuOnlineHelp.Text = "Online-Hilfe";
+            this.mnuOnlineHelp.Tag = Classes.Urls.Help;
+            this.mnuOnlineHelp.Click += new System.EventHandler(this.mnuUrl_Click);
+            this.mnuProduct.Text = "Produktseite";
+            this.mnuProduct.Tag = Classes.Urls.Product;
+            this.mnuProduct.Click += new System.EventHandler(this.mnuUrl_Click);
+            this.mnuSupport.Text = "Support";
+            this.mnuSupport.Tag = Classes.Urls.Support;
+            this.mnuSupport.Click += new System.EventHandler(this.mnuUrl_Click);
+            this.mnuOtherProducts.Text = "Weitere Produkte";
+            this.mnuOtherProducts.Tag = Classes.Urls.OtherProducts;
+            this.mnuOtherProducts.Click += new System.EventHandler(this.mnuUrl_Click);
+            this.mnuEULA.Text = "Lizenzvertrag";
+            this.mnuEULA.Tag = Classes.Urls.EULA;
+            this.mnuEULA.Click += new System.EventHandler(this.mnuUrl_Click);
+            this.mnuOrder.Text = "Bestellen";
+            this.mnuOrder.Tag = Classes.Urls.Order;
+            this.mnuOrder.Click += new System.EventHandler(this.mnuUrl_Click);
+            this.mnuRegister.Text = "Registrieren…";
+            this.mnuRegister.Click += new System.EventHandler(this.mnuRegister_Click);
             // 
             // lblLength, nudLength
             // 
@@ -190,6 +225,14 @@ namespace PasswordGenerator
         internal System.Windows.Forms.ToolStripMenuItem mnuOpenTemplate;
         internal System.Windows.Forms.ToolStripMenuItem mnuSavePasswords;
         internal System.Windows.Forms.ToolStripSeparator mnuHistorySeparator;
+        internal System.Windows.Forms.ToolStripMenuItem mnuHelp;
+        internal System.Windows.Forms.ToolStripMenuItem mnuOnlineHelp;
+        internal System.Windows.Forms.ToolStripMenuItem mnuProduct;
+        internal System.Windows.Forms.ToolStripMenuItem mnuSupport;
+        internal System.Windows.Forms.ToolStripMenuItem mnuOtherProducts;
+        internal System.Windows.Forms.ToolStripMenuItem mnuEULA;
+        internal System.Windows.Forms.ToolStripMenuItem mnuOrder;
+        internal System.Windows.Forms.ToolStripMenuItem mnuRegister;
         internal System.Windows.Forms.Label lblLength;
         internal System.Windows.Forms.NumericUpDown nudLength;
         internal System.Windows.Forms.Label lblPasswordCount;

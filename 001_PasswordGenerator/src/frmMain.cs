@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -29,6 +30,7 @@ namespace PasswordGenerator
         {
             InitializeComponent();
             AddRangeControls();
+            UpdateTitle();
 
             cboSpecialType.ValueMember = SpecialType.ValueMember;
             cboSpecialType.DisplayMember = SpecialType.DisplayMember;
@@ -40,6 +42,15 @@ namespace PasswordGenerator
             history = ProfileHistory.Load();
             FillHistoryMenu();
             ShowProfile(File.Exists(settings.LastProfilePath) ? Profile.Load(settings.LastProfilePath) : new Profile(true));
+        }
+
+        /// <summary>
+        /// Without a valid licence the title tells the days left of the trial.
+        /// </summary>
+        private void UpdateTitle()
+        {
+            Text = AppData.GetIsValidAppStatus() ? AppData.cAppName
+                : AppData.cAppName + " - Testversion (noch " + Program.GetTrialDaysLeft() + " Tage)";
         }
 
         /// <summary>
@@ -199,6 +210,24 @@ namespace PasswordGenerator
             using (SaveFileDialog dlg = new SaveFileDialog() { Filter = "Textdateien (*.txt)|*.txt", FileName = settings.LastOutputPath })
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                     SavePasswords(dlg.FileName);
+        }
+
+        private void mnuUrl_Click(object sender, EventArgs e)
+        {
+            string url = (string)((ToolStripItem)sender).Tag;
+            // Mono's shell execute on Linux gives up before its xdg-open fallback, so xdg-open is
+            // started directly there.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", url);
+            else
+                Process.Start(url);
+        }
+
+        private void mnuRegister_Click(object sender, EventArgs e)
+        {
+            using (frmRegister frm = new frmRegister())
+                frm.ShowDialog(this);
+            UpdateTitle();
         }
     }
 }

@@ -95,16 +95,28 @@ namespace PasswordGenerator
         internal void ReadProfile()
         {
             dgvPositions.EndEdit();
-            profile.Length = (int)nudLength.Value;
-            profile.PasswordCount = (int)nudPasswordCount.Value;
-            profile.AllowDuplicatesAfter = (int)nudAllowDuplicatesAfter.Value;
+            profile.Length = GetValue(nudLength);
+            profile.PasswordCount = GetValue(nudPasswordCount);
+            profile.AllowDuplicatesAfter = GetValue(nudAllowDuplicatesAfter);
             profile.AvoidCharsChecked = chkAvoidChars.Checked;
             profile.CharsToAvoid = txtCharsToAvoid.Text;
             foreach (PasswordPart.CharTypes t in nudMin.Keys)
             {
-                profile.Ranges[t].Min = (int)nudMin[t].Value;
-                profile.Ranges[t].Max = (int)nudMax[t].Value;
+                profile.Ranges[t].Min = GetValue(nudMin[t]);
+                profile.Ranges[t].Max = GetValue(nudMax[t]);
             }
+        }
+
+        /// <summary>
+        /// Mono's NumericUpDown drops a value typed right after one it took (its ChangingText flag
+        /// stays set when the shown text did not change); setting the text anew makes Value parse it.
+        /// </summary>
+        private static int GetValue(NumericUpDown nud)
+        {
+            string text = nud.Text;
+            nud.Text = "";
+            nud.Text = text;
+            return (int)nud.Value;
         }
 
         /// <summary>

@@ -13,16 +13,19 @@ namespace PasswordGenerator.Tests
             using (frmMain frm = new frmMain())
             {
                 frm.Show();
-                frm.nudLength.Value = 12;
-                frm.nudPasswordCount.Value = 20;
+                frm.nudLength.Text = "12";
+                frm.nudPasswordCount.Text = "20";
                 frm.chkAvoidChars.Checked = true;
                 frm.txtCharsToAvoid.Text = "aeiouAEIOU0123";
+                frm.nudMin[PasswordPart.CharTypes.Digit].Text = "3";
+                frm.nudMax[PasswordPart.CharTypes.Digit].Text = "3";
 
                 frm.btnGenerate.PerformClick();
 
                 Assert.Equal(20, frm.txtPasswords.Lines.Length);
                 Assert.All(frm.txtPasswords.Lines, p => Assert.Equal(12, p.Length));
                 Assert.DoesNotContain(frm.txtPasswords.Lines, p => p.Any(c => "aeiouAEIOU0123".Contains(c)));
+                Assert.All(frm.txtPasswords.Lines, p => Assert.True(p.Count(char.IsDigit) >= 3, p));
             }
         }
 

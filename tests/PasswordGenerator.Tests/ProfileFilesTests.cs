@@ -71,6 +71,20 @@ namespace PasswordGenerator.Tests
         }
 
         [Fact]
+        public void EmptySettingsAndProfileFilesGiveTheDefaults()
+        {
+            string a = TempFile("a" + Profile.cExtension);
+            File.WriteAllText(a, "");
+            Directory.CreateDirectory(AppData.GetAppDataDirectory());
+            File.WriteAllText(AppData.GetAppDataPath("Settings.json"), "");
+            using (frmMain frm = new frmMain())
+            {
+                frm.OpenProfile(a);
+                Assert.Equal(6, frm.dgvPositions.Rows.Count);
+            }
+        }
+
+        [Fact]
         public void HistoryDropsMissingFilesAndKeepsTenEntries()
         {
             ProfileHistory history = new ProfileHistory();

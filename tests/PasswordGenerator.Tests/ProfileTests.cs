@@ -34,5 +34,18 @@ namespace PasswordGenerator.Tests
                 Assert.Contains(password, c => custom.Contains(c));
             }
         }
+
+        [Fact]
+        public void MinimumWithoutMaximumIsStillGuaranteed()
+        {
+            Profile profile = new Profile(true);
+            profile.Ranges[PasswordPart.CharTypes.Digit].Min = 2;
+
+            for (int i = 0; i < 100; i++)
+            {
+                string password = profile.GeneratePassword();
+                Assert.True(password.Count(char.IsDigit) >= 2, password);
+            }
+        }
     }
 }

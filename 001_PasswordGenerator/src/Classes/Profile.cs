@@ -371,24 +371,25 @@ namespace PasswordGenerator.Classes
         }
 
         /// <summary>
-        /// Emits one single-kind required part per unit of each kind's Max, interleaved by round;
-        /// Max values of 2 upper and 1 digit give upper, digit, upper.
+        /// Emits one single-kind required part per unit of each kind's Max, or of its Min where
+        /// that is larger (a Max of 0 is no limit), interleaved by round; Max values of 2 upper and
+        /// 1 digit give upper, digit, upper.
         /// </summary>
         private List<PasswordPart> GetRequiredPasswordParts(int partCount)
         {
             List<PasswordPart> list = new List<PasswordPart>();
             int max = (new List<int>(){
-                                       Ranges[PasswordPart.CharTypes.UpperCaseLetter].Max
-                                     , Ranges[PasswordPart.CharTypes.LowerCaseLetter].Max
-                                     , Ranges[PasswordPart.CharTypes.Digit].Max 
-                                     , Ranges[PasswordPart.CharTypes.CustomChar].Max 
+                                       Math.Max(Ranges[PasswordPart.CharTypes.UpperCaseLetter].Min, Ranges[PasswordPart.CharTypes.UpperCaseLetter].Max)
+                                     , Math.Max(Ranges[PasswordPart.CharTypes.LowerCaseLetter].Min, Ranges[PasswordPart.CharTypes.LowerCaseLetter].Max)
+                                     , Math.Max(Ranges[PasswordPart.CharTypes.Digit].Min, Ranges[PasswordPart.CharTypes.Digit].Max)
+                                     , Math.Max(Ranges[PasswordPart.CharTypes.CustomChar].Min, Ranges[PasswordPart.CharTypes.CustomChar].Max)
                                      }).Max();
             for (int i = 0; i < max; i++)
             {
                 foreach (PasswordPart.CharTypes charType in Enum.GetValues(typeof(PasswordPart.CharTypes)))
                 {
                     Range range = Ranges[charType];
-                    if (range.Max != 0 && i < range.Max)
+                    if (i < Math.Max(range.Min, range.Max))
                     {
                         PasswordPart passwordPart = new PasswordPart()
                                                         {
@@ -426,7 +427,7 @@ namespace PasswordGenerator.Classes
                         counter = counter + 1;
 
                         string json = File.ReadAllText(fileName, Encoding.UTF8);
-                        profile = JsonConvert.DeserializeObject<Profile>(json);
+                        profile = JsonConvert.DeserializeObject<Profile>(json) ?? profile;
                         loaded = true;
                     }
                     catch (Exception ex)

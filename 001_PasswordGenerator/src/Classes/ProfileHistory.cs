@@ -49,14 +49,14 @@ namespace PasswordGenerator.Classes
         /// </summary>
         public void EnsureValidEntries()
         {
-            // Trims to the cap before dropping missing files, so the list can end up shorter than
-            // the cap even when older, still existing files were dropped.
+            // Drops missing files before trimming to the cap, so no existing file is trimmed while
+            // the list is still padded with missing ones.
+            List.RemoveAll(f => !File.Exists(f));
+
             while (List.Count > cMaxEntries)
             {
                 List.Remove(List.Last());
             }
-
-            List.RemoveAll(f => !File.Exists(f));
 
         }
         #endregion
@@ -81,7 +81,7 @@ namespace PasswordGenerator.Classes
                         counter = counter + 1;
 
                         string json = File.ReadAllText(fileName, Encoding.UTF8);
-                        profileHistory = JsonConvert.DeserializeObject<ProfileHistory>(json);
+                        profileHistory = JsonConvert.DeserializeObject<ProfileHistory>(json) ?? profileHistory;
                         profileHistory.EnsureValidEntries();
                         loaded = true;
                     }

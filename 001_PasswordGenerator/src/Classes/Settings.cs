@@ -32,9 +32,9 @@ namespace PasswordGenerator.Classes
                     {
                         tryCount++;
                         var json = File.ReadAllText(file, Encoding.UTF8);
-                        // A file holding only "null" yields a null result, which is returned as
-                        // is.
-                        s = Newtonsoft.Json.JsonConvert.DeserializeObject<Settings>(json);
+                        // An empty file or one holding only "null" yields a null result, which
+                        // keeps the defaults.
+                        s = Newtonsoft.Json.JsonConvert.DeserializeObject<Settings>(json) ?? s;
                         success = true;
                     }
                     catch (Exception ex)

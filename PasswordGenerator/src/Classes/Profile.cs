@@ -124,14 +124,7 @@ namespace PasswordGenerator.Classes
         {
             foreach (List<int> list in lists)
             {
-                int i = index;
-                if (!list.Contains(i))
-                {
-                    list.Remove(i);
-                }
-                else
-                    list.Remove(i);
-
+                list.Remove(index);
             }
         }
 
